@@ -1,0 +1,185 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Lv12_Director : MonoBehaviour {
+
+    public static Lv12_Director Instance { get; set; }
+    bool key_silver;
+    bool exit_Door;
+    bool Gold_Key;
+    bool open_Gate;
+    public int Bulb_Count;
+    
+    double current_Bulb_Count;
+    GameObject[] Bulb_Position;
+    GameObject[] TNT_Position;
+    GameObject[] Light_Point;
+    GameObject[] bulb;
+    int number_of_Bulb;
+    GameObject[] EnemyCount;
+    int howManyEnemy;
+    int num_Bulb;
+    int GamePoint;
+
+    public Text bulbText;
+
+    public GameObject TNTObject;
+    public GameObject bulbObject;
+    public GameObject Light_Stand;
+
+    string text1, text2;
+    void Languages()
+    {
+        if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.English)
+        {
+            English();
+        }
+        else if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.Chinese)
+        {
+            Chinese();
+        }
+        else if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.French)
+        {
+            French();
+        }
+        else if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.Portugal)
+        {
+            Portugal();
+        }
+        else if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.Germany)
+        {
+            Germany();
+        }
+        else if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.Russian)
+        {
+            Russian();
+        }
+        else if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.Thailand)
+        {
+            Thailand();
+        }
+    }
+    void English()
+    {
+        text1 = "Find the key and make your way to the gate";
+        text2 = "! Watch out  for the Vegeboy!";
+    }
+    void Chinese()
+    {
+        text1 = "找到钥匙，然后前往大门";
+        text2 = "！小心Vegeboy！";
+    }
+    void Thailand()
+    {
+        text1 = "หากุญแจและเดินไปที่ประตู";
+        text2 = "! ระวังตัวตลก!";
+    }
+    void Russian()
+    {
+        text1 = "Найдите ключ и пройдите к воротам";
+        text2 = "! Остерегайтесь Vegeboy!";
+    }
+    void Germany()
+    {
+        text1 = "Finde den Schlüssel und gehe zum Tor";
+        text2 = "! Pass auf den Vegeboy auf!";
+    }
+    void Portugal()
+    {
+        text1 = "Encontre a chave e vá até o portão";
+        text2 = "! Cuidado Vegeboy o palhaço!";
+    }
+    void French()
+    {
+        text1 = "Trouvez la clé et dirigez-vous vers la porte";
+        text2 = "! Attention au Vegeboy!";
+    }
+    void Awake()
+    {
+        Instance = this;
+        
+        Bulb_Position = GameObject.FindGameObjectsWithTag("BulbPosition");
+        TNT_Position = GameObject.FindGameObjectsWithTag("TNT_Position");
+        Light_Point = GameObject.FindGameObjectsWithTag("Light_Point");
+        Spown_Bulb();
+        
+    }
+    void Start()
+    {
+        Languages();
+        LeveL_Manager.Lv_mg.TextANdImage(text1, text2, 2);
+        Spown_Light();
+        Spown_TNT();
+        EnemyMulti();
+      
+    }
+    void Update()
+    {
+        LeveL_Manager.Lv_mg.CheckFor_Level_11_15();
+    }
+
+
+
+    void Spown_Light()
+    {
+        for (int i = 0; i < Light_Point.Length; i++)
+        {
+
+            GameObject l = Instantiate(Light_Stand) as GameObject;
+            l.transform.position = Light_Point[i].transform.position;
+            l.transform.rotation = Light_Point[i].transform.rotation;
+            l.transform.localScale = Light_Point[i].transform.localScale;
+            l.GetComponentInChildren<ParticleSystem>().Play();
+        }
+    }
+    void Spown_Bulb()
+    {
+        if (Bulb_Position == null)
+            return;
+        for (int i = 0; i < Bulb_Position.Length; i++)
+        {
+
+            GameObject b = Instantiate(bulbObject, Bulb_Position[i].transform.position, transform.rotation) as GameObject;
+        }
+        current_Bulb_Count = Bulb_Position.Length;
+    }
+    void Spown_TNT()
+    {
+        if (TNT_Position == null)
+            return;
+        for (int i = 0; i < TNT_Position.Length; i++)
+        {
+
+            GameObject T = Instantiate(TNTObject, TNT_Position[i].transform.position, transform.rotation) as GameObject;
+
+        }
+
+    }
+    void EnemyMulti()
+    {
+        bulb = GameObject.FindGameObjectsWithTag("Bulb");
+        number_of_Bulb = bulb.Length;
+        EnemyCount = GameObject.FindGameObjectsWithTag("V_Enemy");
+        number_of_Bulb = number_of_Bulb * 3;
+        howManyEnemy = EnemyCount.Length * 45;
+        num_Bulb = number_of_Bulb + howManyEnemy;
+
+    }
+    public double Check_How_Many_Bulb()
+    {
+        double num_left;
+
+        int Gp = PlayerPrefs.GetInt("GamePointText");
+        string text = bulbText.text;
+        GamePoint = int.Parse(text);
+        print("GamePoint = " + GamePoint);
+        Gp = Gp + GamePoint;
+        PlayerPrefs.SetInt("GamePointText", Gp);
+        print("num = " + Gp);
+
+
+        num_left = num_Bulb - GamePoint;
+        return num_left;
+        
+    }
+}

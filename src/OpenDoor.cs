@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class OpenDoor : MonoBehaviour
+{
+    public Animator anim1, anim2;
+
+    private void OnTriggerEnter(Collider col)
+    {
+        if (col.gameObject.CompareTag("PlayerR") == true)
+        {
+            anim1.Play("Plane13Up");
+
+            anim1.Play("PlaneUp");
+
+        }
+    }
+
+}
