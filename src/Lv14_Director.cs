@@ -29,31 +29,31 @@ public class Lv14_Director : MonoBehaviour {
     string text1, text2;
     void Languages()
     {
-        if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.English)
+        if (LeveL_Manager.Lv_mg.currentLanguage == 1)
         {
             English();
         }
-        else if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.Chinese)
+        else if (LeveL_Manager.Lv_mg.currentLanguage == 2)
         {
             Chinese();
         }
-        else if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.French)
+        else if (LeveL_Manager.Lv_mg.currentLanguage == 3)
         {
             French();
         }
-        else if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.Portugal)
+        else if (LeveL_Manager.Lv_mg.currentLanguage == 4)
         {
             Portugal();
         }
-        else if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.Germany)
+        else if (LeveL_Manager.Lv_mg.currentLanguage == 5)
         {
             Germany();
         }
-        else if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.Russian)
+        else if (LeveL_Manager.Lv_mg.currentLanguage == 6)
         {
             Russian();
         }
-        else if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.Thailand)
+        else if (LeveL_Manager.Lv_mg.currentLanguage == 7)
         {
             Thailand();
         }

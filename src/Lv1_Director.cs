@@ -32,31 +32,31 @@ public class Lv1_Director : MonoBehaviour {
     {
         currentLanguage = PlayerPrefs.GetInt("UserLanguage");
 
-        if (currentLanguage <= (int)Language.English)
+        if (currentLanguage <= 1)
         {
             English();
         }
-        else if (currentLanguage == (int)Language.Chinese)
+        else if (currentLanguage == 2)
         {
             Chinese();
         }
-        else if (currentLanguage == (int)Language.French)
+        else if (currentLanguage == 3)
         {
             French();
         }
-        else if (currentLanguage == (int)Language.Portugal)
+        else if (currentLanguage == 4)
         {
             Portugal();
         }
-        else if (currentLanguage == (int)Language.Germany)
+        else if (currentLanguage == 5)
         {
             Germany();
         }
-        else if (currentLanguage == (int)Language.Russian)
+        else if (currentLanguage == 6)
         {
             Russian();
         }
-        else if (currentLanguage == (int)Language.Thailand)
+        else if (currentLanguage == 7)
         {
             Thailand();
         }
