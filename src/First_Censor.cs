@@ -27,6 +27,14 @@ public class First_Censor : MonoBehaviour
 
     }
 
+    private void OnTriggerEnter(Collider col)
+    {
+        if (col.gameObject.CompareTag("PlayerR"))
+        {
+            StartCoroutine(Cam1_Rolling());
+        }
+    }
+
     public void BtnFunction1()
     {
         StartCoroutine("Cam1_RollingOut");

@@ -221,7 +221,7 @@ public class Level_Button : MonoBehaviour
             Menu_Manager.m_Mangaer.FromLevel_MoveToCharacter_(4);
         }
         BannerADs.Instance.OnDesroyBannerView();
-        levelToLoad = x;
+        levelToLoad = x + 1;
     }
 
     public void Proceed() { 

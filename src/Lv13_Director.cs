@@ -30,31 +30,31 @@ public class Lv13_Director : MonoBehaviour {
 
     void Languages()
     {
-        if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.English)
+        if (LeveL_Manager.Lv_mg.currentLanguage == 1)
         {
             English();
         }
-        else if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.Chinese)
+        else if (LeveL_Manager.Lv_mg.currentLanguage == 2)
         {
             Chinese();
         }
-        else if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.French)
+        else if (LeveL_Manager.Lv_mg.currentLanguage == 3)
         {
             French();
         }
-        else if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.Portugal)
+        else if (LeveL_Manager.Lv_mg.currentLanguage == 4)
         {
             Portugal();
         }
-        else if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.Germany)
+        else if (LeveL_Manager.Lv_mg.currentLanguage == 5)
         {
             Germany();
         }
-        else if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.Russian)
+        else if (LeveL_Manager.Lv_mg.currentLanguage == 6)
         {
             Russian();
         }
-        else if (LeveL_Manager.Lv_mg.currentLanguage == (int)Language.Thailand)
+        else if (LeveL_Manager.Lv_mg.currentLanguage == 7)
         {
             Thailand();
         }
@@ -99,12 +99,14 @@ public class Lv13_Director : MonoBehaviour {
         Instance = this;
         Bulb_Position = GameObject.FindGameObjectsWithTag("BulbPosition");
         TNT_Position = GameObject.FindGameObjectsWithTag("TNT_Position");
+        Light_Point = GameObject.FindGameObjectsWithTag("Light_Point");
         Spown_Bulb();
     }
     void Start()
     {
         Languages();
         LeveL_Manager.Lv_mg.TextANdImage(text1, text2, 2);
+        Spown_Light();
         Spown_TNT();
         EnemyMulti();
       

@@ -8,7 +8,7 @@ public class OpenDoor : MonoBehaviour
     {
         if (col.gameObject.CompareTag("PlayerR") == true)
         {
-            anim1.Play("Plane13Up");
+            anim2.Play("Plane13Up");
 
             anim1.Play("PlaneUp");
 

@@ -168,7 +168,7 @@ public class exit_door : MonoBehaviour
         }
         else if (SceneManager.GetActiveScene().name == "Level_14")
         {
-            _ = Lv4_Director.Instance.Check_How_Many_Bulb();
+            _ = Lv14_Director.Instance.Check_How_Many_Bulb();
         }
         else if (SceneManager.GetActiveScene().name == "Level_15")
         {

@@ -22,6 +22,7 @@ public class music_Manager : MonoBehaviour
         {
             DontDestroyOnLoad(this);
             instance = this;
+            OnAwakeFunction();
         }
         else if (instance != this)
         {
