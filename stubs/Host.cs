@@ -140,6 +140,7 @@ namespace UnityEngine
 
         static void Step(Coroutine c)
         {
+            c.steppedFrame = Time.frameCount;
             while (!c.stopped && !c.done)
             {
                 IEnumerator top = c.stack.Peek();
@@ -186,7 +187,7 @@ namespace UnityEngine
             Physics.Simulate(Live().Where(g => g.activeInHierarchy).ToList());
             Each("Update");
             foreach (var c in Behaviours().SelectMany(b => b.coroutines).ToList())
-                if (!c.stopped && !c.done && c.owner.gameObject.activeInHierarchy && Ready(c)) Step(c);
+                if (!c.stopped && !c.done && c.steppedFrame != Time.frameCount && c.owner.gameObject.activeInHierarchy && Ready(c)) Step(c);
             Each("LateUpdate");
 
             foreach (var d in toDestroy.Where(d => d.at <= Time.time).ToList())

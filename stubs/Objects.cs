@@ -205,6 +205,7 @@ namespace UnityEngine
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitingFor;
         internal float resumeAt;
+        internal int steppedFrame = -1;
         internal bool stopped, done;
     }
 
