@@ -105,7 +105,7 @@ public class Shop : MonoBehaviour
             return true;
         }
 
-        
+        noNetwork_Plane.SetActive(true);
         return false;
     }
     public void No_network(int x)
