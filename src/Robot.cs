@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 public class Robot : Character_ParentScript
 {
-    Button shootBtn;
+    public Button shootBtn;
     bool hit;
     bool health;
     bool check = true;

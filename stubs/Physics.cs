@@ -6,9 +6,11 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class Collider : Behaviour
+    public class Collider : Behaviour, IStateCopy
     {
         public bool isTrigger { get; set; }
+        void IStateCopy.CopyTo(Component target) => CopyState((Collider)target);
+        internal virtual void CopyState(Collider target) => target.isTrigger = isTrigger;
         internal virtual Vector3 Size => Vector3.one;
         internal virtual Vector3 Offset => Vector3.zero;
         internal bool Takes => !destroyed && enabled && gameObject.activeInHierarchy;
@@ -38,6 +40,12 @@ namespace UnityEngine
         public Vector3 center { get; set; }
         internal override Vector3 Size => size;
         internal override Vector3 Offset => center;
+        internal override void CopyState(Collider target)
+        {
+            base.CopyState(target);
+            var box = (BoxCollider)target;
+            box.size = size; box.center = center;
+        }
     }
 
     public class Rigidbody : Component { }
@@ -50,6 +58,12 @@ namespace UnityEngine
         public bool isGrounded { get; private set; }
         internal override Vector3 Size => new Vector3(radius * 2, height, radius * 2);
         internal override Vector3 Offset => center;
+        internal override void CopyState(Collider target)
+        {
+            base.CopyState(target);
+            var cc = (CharacterController)target;
+            cc.height = height; cc.radius = radius; cc.center = center;
+        }
 
         public void Move(Vector3 motion)
         {
