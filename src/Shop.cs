@@ -78,9 +78,9 @@ public class Shop : MonoBehaviour
         
         int newBulb;
         int addBulb = 100;
-        // The running total is read back from the on-screen label, so the label must hold a plain
-        // integer. int.Parse throws on anything else, before anything is saved.
-        newBulb = int.Parse(Menu_Manager.m_Mangaer.Bulb_Text.text);
+        // The running total is the saved one, which a character purchase may have lowered since
+        // the label was drawn.
+        newBulb = PlayerPrefs.GetInt("GamePointText");
         newBulb = newBulb + addBulb;
         f = f + 1;
         PlayerPrefs.SetInt("GamePointText", newBulb);
