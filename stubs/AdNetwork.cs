@@ -8,7 +8,7 @@ using System;
 namespace AdNetwork
 {
     /// <summary>
-    /// State shared by the three ad formats. Load() succeeds at once and raises Loaded.
+    /// State shared by the three ad formats. Load() succeeds at once.
     /// </summary>
     public abstract class Ad
     {
@@ -16,7 +16,6 @@ namespace AdNetwork
         public bool IsLoaded { get; protected set; }
         /// <summary>How many times this ad object has been shown.</summary>
         public int ShownCount { get; protected set; }
-        public event Action Loaded;
 
         protected Ad(string unitId)
         {
@@ -26,10 +25,6 @@ namespace AdNetwork
         public virtual void Load()
         {
             IsLoaded = true;
-            if (Loaded != null)
-            {
-                Loaded();
-            }
         }
     }
 
