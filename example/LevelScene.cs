@@ -327,14 +327,6 @@ public static partial class Scenes
         return box;
     }
 
-    /// <summary>An object that starts inactive (a panel shown later).</summary>
-    static GameObject Hidden(string name, Transform parent, float x = 0, float y = 0)
-    {
-        GameObject go = Blank.Make(name, "Untagged", parent, x, y);
-        go.SetActive(false);
-        return go;
-    }
-
     /// <summary>Sets the public field of that name, for the fields that differ in name between classes.</summary>
     static void Set(Component c, string field, object value) => c.GetType().GetField(field)?.SetValue(c, value);
 }

@@ -11,12 +11,11 @@ public static partial class Scenes
     {
         KeptManagers();
 
-        // A panel that a script opens later; an animated one carries the Animator it plays.
-        GameObject Hidden(string name, Transform parent, bool animated = false)
+        // A hidden panel that carries the Animator a script plays on it.
+        GameObject Animated(string name, Transform parent)
         {
-            GameObject go = Blank.Make(name, "Untagged", parent);
-            if (animated) go.AddComponent<Animator>();
-            go.SetActive(false);
+            GameObject go = Hidden(name, parent);
+            go.AddComponent<Animator>();
             return go;
         }
         GameObject[] AllHidden(GameObject[] all)
@@ -47,11 +46,11 @@ public static partial class Scenes
         Text loadingText = Blank.Add<Text>("Loading_Text", canvas);
         GameObject languageCanvas = Hidden("languageCanvas", canvas);
         GameObject touchToStart = Hidden("Touch_To_Start_Image", canvas);
-        GameObject sideMenu = Hidden("charcter_Shop_Settings_Image", canvas, true);
+        GameObject sideMenu = Animated("charcter_Shop_Settings_Image", canvas);
 
         // The level map: the chapter graphics, then four chapter planes of five level buttons, each
         // button with its label and its 1-, 2- and 3-star objects.
-        GameObject levelSelection = Hidden("Level_Selection_Plane", canvas, true);
+        GameObject levelSelection = Animated("Level_Selection_Plane", canvas);
         GameObject mainMap = Hidden("mainMap", levelSelection.transform);
         GameObject[] radial = Blank.Many<GameObject>(4, "radial_", levelSelection.transform);
         GameObject[] chapters = new[] { "Dungun_Plane", "CastleWall_Plane", "GreenPasture_Plane", "RockyEnds_Plane" }
@@ -77,9 +76,9 @@ public static partial class Scenes
 
         // Settings, about, shop (with its dialogs), exit, and the loading overlay.
         GameObject mainSettings = Hidden("mainSettings_Plane", canvas);
-        GameObject settingsPlane = Hidden("Settings_Plane", mainSettings.transform, true);
+        GameObject settingsPlane = Animated("Settings_Plane", mainSettings.transform);
         GameObject shopPlane = Hidden("Shop_Plane", canvas);
-        GameObject loadingImage = Hidden("LoadingImage", canvas, true);
+        GameObject loadingImage = Animated("LoadingImage", canvas);
 
         var menu = Blank.Add<Menu_Manager>("Menu_Manager");
         menu.Loading_Text = loadingText;
@@ -96,7 +95,7 @@ public static partial class Scenes
         menu.GreenPasture_Plane = chapters[2];
         menu.RockyEnds_Plane = chapters[3];
         menu.instruction_Arrow_Background = Hidden("instruction_Arrow_Background", mainMap.transform);
-        menu.instruction_Arrow = Hidden("instruction_Arrow", mainMap.transform, true);
+        menu.instruction_Arrow = Animated("instruction_Arrow", mainMap.transform);
         menu.Character_Plane = characterPlane.gameObject;
         menu.mainSettings_Plane = mainSettings;
         menu.Settings_Plane = settingsPlane;

@@ -27,4 +27,12 @@ public static partial class Scenes
         music.sound = Blank.Many<AudioClip>(16, "sound");
         Blank.Fill(music);
     }
+
+    /// <summary>An object that starts inactive (a panel shown later).</summary>
+    static GameObject Hidden(string name, Transform parent, float x = 0, float y = 0)
+    {
+        GameObject go = Blank.Make(name, "Untagged", parent, x, y);
+        go.SetActive(false);
+        return go;
+    }
 }
