@@ -18,9 +18,6 @@ namespace UnityEngine
         public void Play(string stateName) => State = stateName;
         public void SetBool(string name, bool value) => parameters[name] = value;
         public void SetFloat(string name, float value) => parameters[name] = value;
-        public void SetTrigger(string name) => parameters[name] = true;
-        public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
-        public float GetFloat(string name) => parameters.TryGetValue(name, out var v) && v is float f ? f : 0;
         void IStateCopy.CopyTo(Component target) => ((Animator)target).State = State;
     }
 
@@ -35,7 +32,6 @@ namespace UnityEngine
         public void Play() => isPlaying = true;
         public void Stop() => isPlaying = false;
         public void Pause() => isPlaying = false;
-        public void PlayOneShot(AudioClip c) { }
         void IStateCopy.CopyTo(Component target)
         {
             var t = (AudioSource)target;
@@ -71,7 +67,6 @@ namespace Cinemachine
     public class CinemachineVirtualCamera : UnityEngine.Behaviour
     {
         public UnityEngine.Transform Follow { get; set; }
-        public UnityEngine.Transform LookAt { get; set; }
         public int Priority { get; set; } = 10;
     }
 }

@@ -126,9 +126,9 @@ namespace UnityEngine
         public Vector3 localPosition { get => localPos; set => localPos = value; }
         public Quaternion localRotation { get => localRot; set => localRot = value; }
         public Vector3 localEulerAngles { get => localRot.eulerAngles; set => localRot = Quaternion.Euler(value); }
-        public Transform root => parent == null ? this : parent.root;
         public int childCount => children.Count;
         public Transform GetChild(int i) => children[i];
+        public Transform root => parent == null ? this : parent.root;
 
         public Vector3 lossyScale => parent == null ? localScale : Vector3.Scale(parent.lossyScale, localScale);
         public Quaternion rotation
@@ -220,7 +220,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Host.Write(message?.ToString() ?? "Null");
-        public static void LogError(object message) => Host.Write(message?.ToString() ?? "Null");
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }

@@ -10,14 +10,12 @@ namespace UnityEngine.UI
     public class Text : Graphic
     {
         public string text { get; set; } = "";
-        public int fontSize { get; set; } = 14;
     }
 
     public class Image : Graphic
     {
         public Sprite sprite { get; set; }
         public Sprite overrideSprite { get; set; }
-        public float fillAmount { get; set; } = 1;
     }
 
     public class Selectable : Behaviour
