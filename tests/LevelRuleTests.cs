@@ -78,4 +78,14 @@ public class LevelRuleTests : LevelPlay
         Assert.Equal("3", Pref("GamePointText"));
         Assert.Equal("14", Pref("PassLevel"));
     }
+
+    [Fact]
+    public void RobotReachesTheExitWithoutErrors()
+    {
+        PlayerPrefs.SetInt("curentCharacher", 7);
+        Do("load Level_1", "wait 0.5", "touch ExitDoor", "wait 1");
+        Assert.Equal("robot(Clone)", Player.name);
+        Assert.True(Shown("Level_Pass_Plane"));
+        Assert.Empty(Host.Exceptions);
+    }
 }
