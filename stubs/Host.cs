@@ -53,8 +53,7 @@ namespace UnityEngine
         }
 
         /// <summary>Every object in the loaded scenes, active or not (prefab assets left out).</summary>
-        public static List<GameObject> Objects() => Live().ToList();
-        internal static IEnumerable<GameObject> Live() => objects.Where(g => !g.destroyed).ToList();
+        public static List<GameObject> Objects() => objects.Where(g => !g.destroyed).ToList();
         internal static void Register(GameObject go) => objects.Add(go);
 
         // ---------- messages ----------
@@ -184,7 +183,7 @@ namespace UnityEngine
                 if (Send(b, "Start") is IEnumerator e) StartCoroutine(b, e, "Start");
             }
 
-            Physics.Simulate(Live().Where(g => g.activeInHierarchy).ToList());
+            Physics.Simulate();
             Each("Update");
             foreach (var c in Behaviours().SelectMany(b => b.coroutines).ToList())
                 if (!c.stopped && !c.done && c.steppedFrame != Time.frameCount && c.owner.gameObject.activeInHierarchy && Ready(c)) Step(c);
@@ -199,7 +198,7 @@ namespace UnityEngine
             if (pendingScene != null) { string s = pendingScene; pendingScene = null; LoadNow(s); }
         }
 
-        static IEnumerable<MonoBehaviour> Behaviours() => Live().Where(g => g.activeInHierarchy)
+        static IEnumerable<MonoBehaviour> Behaviours() => Objects().Where(g => g.activeInHierarchy)
             .SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => !b.destroyed).ToList();
 
         static void Each(string message)

@@ -81,10 +81,10 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive = false) => transform.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => transform.GetComponentsInChildren<T>(includeInactive);
 
-        public static GameObject Find(string name) => Host.Live().FirstOrDefault(g => g.activeInHierarchy && g.name == name);
+        public static GameObject Find(string name) => Host.Objects().FirstOrDefault(g => g.activeInHierarchy && g.name == name);
         public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-        public static GameObject FindGameObjectWithTag(string tag) => Host.Live().FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
-        public static GameObject[] FindGameObjectsWithTag(string tag) => Host.Live().Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
+        public static GameObject FindGameObjectWithTag(string tag) => Host.Objects().FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
+        public static GameObject[] FindGameObjectsWithTag(string tag) => Host.Objects().Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
     }
 
     public class Component : Object

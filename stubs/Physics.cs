@@ -102,12 +102,12 @@ namespace UnityEngine
 
         internal static void Reset() => touching.Clear();
 
-        internal static List<Collider> Colliders() => Host.Live().Where(g => g.activeInHierarchy)
+        internal static List<Collider> Colliders() => Host.Objects().Where(g => g.activeInHierarchy)
             .SelectMany(g => g.components.OfType<Collider>()).Where(c => c.Takes).ToList();
 
-        internal static void Simulate(List<GameObject> live)
+        internal static void Simulate()
         {
-            var cols = live.SelectMany(g => g.components.OfType<Collider>()).Where(c => c.Takes).ToList();
+            var cols = Colliders();
             var boxes = cols.Select(c => c.Box(c.transform.position)).ToList();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < cols.Count; i++)
