@@ -128,7 +128,7 @@ public class Alien : Character_ParentScript
         ps.Play();
         // The effect is removed 0.2 s after it plays, and the 2 s cooldown re-enables shooting
         // about 2.4 s after the press.
-        Destroy(ps, 0.2f);
+        Destroy(ps.gameObject, 0.2f);
         StartCoroutine(DelayShoot());
     }
 }

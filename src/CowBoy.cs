@@ -107,6 +107,7 @@ public class CowBoy : Character_ParentScript
     IEnumerator Shooting()
     {
         shootBtn.interactable = false;
+        check = false;
         Shoot_Anim();
 
         yield return new WaitForSeconds(0.5f);
@@ -120,9 +121,8 @@ public class CowBoy : Character_ParentScript
         ps.transform.localRotation = PositionOfthrowObject.rotation;
         bullet.transform.rotation = PositionOfthrowObject.rotation;
 
-        check = false;
         ps.Play();
-        Destroy(ps, 0.2f);
+        Destroy(ps.gameObject, 0.2f);
         StartCoroutine(DelayShoot());
     }
 }

@@ -113,8 +113,7 @@ public class Ninja : Character_ParentScript
 
     public void Shoot()
     {
-        // The button is disabled as soon as the shot starts, while check only turns false inside
-        // Shooting after the wait.
+        // The button is disabled and check turns false as soon as the shot starts.
         if (check)
         {
             StartCoroutine(Shooting());
@@ -124,7 +123,7 @@ public class Ninja : Character_ParentScript
 
     IEnumerator Shooting()
     {
-        
+        check = false;
         Shoot_Anim();
         
         yield return new WaitForSeconds(0.4f);
@@ -134,7 +133,6 @@ public class Ninja : Character_ParentScript
         bullet.transform.position = PositionOfthrowObject.position;
         bullet.transform.rotation = PositionOfthrowObject.rotation;
 
-        check = false;
         StartCoroutine(DelayShoot());
     }
 }

@@ -117,6 +117,16 @@ public class LevelTests : LevelPlay
     }
 
     [Theory]
+    [InlineData(5, "Space")]
+    [InlineData(10, "RightShift")]
+    public void HeldShootKeyFiresOneShot(int character, string key)
+    {
+        PlayerPrefs.SetInt("curentCharacher", character);
+        Do("load Level_1", "wait 0.5", "touch EnemyLookout", "press " + key, "wait 0.3", "release " + key, "wait 0.3");
+        Assert.Single(Host.Objects(), g => g.GetComponent<Projectile>() != null);
+    }
+
+    [Theory]
     [InlineData(1, "")]
     [InlineData(5, "01:5")]
     [InlineData(10, "02:5")]
