@@ -129,6 +129,7 @@ public class Lv4_Director : MonoBehaviour {
         Instance = this;
         
         Bulb_Position = GameObject.FindGameObjectsWithTag("BulbPosition");
+        TNT_Position = GameObject.FindGameObjectsWithTag("TNT_Position");
         Light_Point = GameObject.FindGameObjectsWithTag("Light_Point");
         
 

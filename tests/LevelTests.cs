@@ -44,6 +44,9 @@ public class LevelTests : LevelPlay
 
     [Theory]
     [InlineData(1, 0)]
+    [InlineData(3, 2)]
+    [InlineData(4, 2)]
+    [InlineData(5, 2)]
     [InlineData(6, 2)]
     [InlineData(13, 2)]
     public void DirectorSpawnsBulbsLightsAndTnt(int level, int tnt)
