@@ -69,7 +69,8 @@ public class Grout : MonoBehaviour
     IEnumerator BoxColliderSetSctive()
     {
         yield return new WaitForSeconds(1.0f);
-        BoxCol[0].enabled = true;
+        // A dead enemy's model is hidden, and its box stays off until it is destroyed.
+        BoxCol[0].enabled = smr.enabled;
     }
 
     void OnTriggerEnter(Collider col)
@@ -229,6 +230,11 @@ public class Grout : MonoBehaviour
 
     IEnumerator InChildren()
     {
+        PlayerHit.enabled = false;
+        foreach (BoxCollider item in BoxCol)
+        {
+            item.enabled = false;
+        }
         smr.enabled = false;
 
         deadDirt.transform.position = transform.position;

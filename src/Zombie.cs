@@ -60,7 +60,8 @@ public class Zombie : MonoBehaviour
     IEnumerator BoxColliderSetSctive()
     {
         yield return new WaitForSeconds(1);
-        BoxCol[0].enabled = true;
+        // A dead enemy's model is hidden, and its box stays off until it is destroyed.
+        BoxCol[0].enabled = smr.enabled;
     }
 
     private void OnTriggerEnter(Collider col)

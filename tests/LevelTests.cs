@@ -99,6 +99,18 @@ public class LevelTests : LevelPlay
         Assert.Equal(5, Lives);
     }
 
+    [Theory]
+    [InlineData(6, "touch grout", "1.2", 20)]
+    [InlineData(16, "touch zombie", "1.2", 100)]
+    [InlineData(6, "press Space", "2.1", 20)]
+    public void DeadEnemyScoresOnce(int level, string kill, string wait, int oneKill)
+    {
+        PlayerPrefs.SetInt("curentCharacher", 5);
+        string enemy = level < 11 ? "grout" : "zombie";
+        Do("load Level_" + level, "wait 0.5", "touch EnemyLookout", kill, "release Space", "wait " + wait, "touch " + enemy, "wait 3");
+        Assert.InRange(int.Parse(See("LeveL_Manager.GameBulbText").Trim('"')), 1, oneKill);
+    }
+
     [Fact]
     public void EnemyHurtsThePlayerWhoComesBackAtTheLastCheckpoint()
     {
