@@ -61,8 +61,7 @@ public class LeveL_Manager : MonoBehaviour
     private double current_Bulb_Count;
     private Transform Ground_Dust;
     /// <summary>
-    /// Transform of the first Enemy-tagged object found in Awake; Dead_Particle plays at its
-    /// current position.
+    /// Transform of the first Enemy-tagged object found in Awake.
     /// </summary>
     private Transform enemyDead_Dirt;
     internal Transform Last_Checkpoint;
@@ -149,6 +148,10 @@ public class LeveL_Manager : MonoBehaviour
     /// before stopping it.
     /// </summary>
     private Coroutine levelTimer;
+    /// <summary>
+    /// Handle of the running checkpoint restart countdown, which GameTimerOver stops on a timeout.
+    /// </summary>
+    private Coroutine checkpointCountdown;
 
     private void Awake()
     {
@@ -561,12 +564,11 @@ public class LeveL_Manager : MonoBehaviour
     }
 
     /// <summary>
-    /// Plays at the current position of the Enemy-tagged object captured in Awake, whichever enemy
-    /// triggered the call.
+    /// Plays at the current position of the enemy that died.
     /// </summary>
-    public void Dead_Particle()
+    public void Dead_Particle(Transform enemy)
     {
-        Dust[2].transform.position = enemyDead_Dirt.position;
+        Dust[2].transform.position = enemy.position;
         Dust[2].Play();
     }
 
@@ -720,7 +722,7 @@ public class LeveL_Manager : MonoBehaviour
             // text is hidden and the game-over menu is brought back.
             if (waitingText.enabled)
             {
-                StopCoroutine(LastcheckPoint());
+                StopCoroutine(checkpointCountdown);
                 waitingText.enabled = false;
                 gameOver_Menu.SetActive(true);
                 gameOver_Plane.SetActive(true);
@@ -883,7 +885,7 @@ public class LeveL_Manager : MonoBehaviour
 
     public void RestartLevel()
     {
-        StartCoroutine(LastcheckPoint());
+        checkpointCountdown = StartCoroutine(LastcheckPoint());
     }
 
     /// <summary>

@@ -45,6 +45,15 @@ public class LevelRuleTests : LevelPlay
     }
 
     [Fact]
+    public void TimeOutStopsTheCheckpointCountdown()
+    {
+        Do("load Level_5", "wait 0.5", "touch Checkpoint_1", "wait 68", "touch Thorn", "wait 1",
+           "click LeveL_Manager.BtnFunction 1", "click LeveL_Manager.ShowAd", "wait 6");
+        Assert.True(Shown("gameOver_Plane"));
+        Assert.Equal(-12, At.x, 1);
+    }
+
+    [Fact]
     public void RestartVideosAreLimitedPerLevel()
     {
         PlayerPrefs.SetInt("timers", 3);
