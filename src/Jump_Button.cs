@@ -1,11 +1,11 @@
 /*
- * Sets a static jump flag when this button is clicked and clears it when the pointer is released.
+ * Sets a static jump flag while a pointer is held on this button and clears it on release.
  */
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
-public class Jump_Button : MonoBehaviour,IPointerClickHandler, IPointerUpHandler
+public class Jump_Button : MonoBehaviour,IPointerDownHandler, IPointerUpHandler
 {
     public static bool jump { get; set; }
 
@@ -14,7 +14,7 @@ public class Jump_Button : MonoBehaviour,IPointerClickHandler, IPointerUpHandler
         jump = false;
     }
 
-    public void OnPointerClick(PointerEventData eventData)
+    public void OnPointerDown(PointerEventData eventData)
     {
         jump = true;
     }
