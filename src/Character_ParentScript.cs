@@ -279,6 +279,7 @@ public class Character_ParentScript : MonoBehaviour
         transform.position = Vector3.MoveTowards(transform.position, current_checkpoint.position, 90f * Time.deltaTime);
         if (transform.position == current_checkpoint.position)
         {
+            ifTrue = false;
             checkpointreached.GetComponent<Check_point>().Emitter();
             music_Manager.instance.CheckPointEffect();
         }
