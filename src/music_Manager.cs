@@ -26,7 +26,7 @@ public class music_Manager : MonoBehaviour
         }
         else if (instance != this)
         {
-            Destroy(this);
+            Destroy(gameObject);
         }
         StartCoroutine(ReduceVolume());
     }
@@ -138,7 +138,7 @@ public class music_Manager : MonoBehaviour
     public void DoorOpen()
     {
 
-        subFXSwingingPlayer.clip = sound[7];
+        subFXSwingingPlayer.clip = sound[5];
         subFXSwingingPlayer.Play();
 
     }
