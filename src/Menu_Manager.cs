@@ -396,7 +396,7 @@ public class Menu_Manager : MonoBehaviour
         yield return new WaitForSeconds(1);
 
         Loading_Text.enabled = true;
-        yield return new WaitForSeconds(Random.Range(3, 4));
+        yield return new WaitForSeconds(Random.Range(3f, 4f));
 
         if (firstTime == 0)
         {

@@ -15,7 +15,7 @@ public abstract class MenuPlay : Play
     protected static void ToMap()
     {
         PlayerPrefs.SetInt("firsTime", 2);
-        Do("load b_Menu", "wait 4.1", "click Menu_Manager.Cam_Move_TO_Map", "wait 1");
+        Do("load b_Menu", "wait 5.1", "click Menu_Manager.Cam_Move_TO_Map", "wait 1");
     }
 
     internal static string TooEarly(int fromHour) => DateTime.Now.Hour < fromHour
@@ -43,7 +43,7 @@ public class MenuTests : MenuPlay
     {
         Do("load b_Menu", "wait 1.5");
         See("Menu_Manager.Loading_Text.enabled", "True");
-        Do("wait 2.6");
+        Do("wait 3.6");
         See("Menu_Manager.languageCanvas", "active");
         See("Language.firstLanguageTypeText", "\"ENGLISH\"");
         Do("click Language.Nextbtn");
