@@ -115,8 +115,8 @@ public class Alien : Character_ParentScript
 
         yield return new WaitForSeconds(0.4f);
         
-        ParticleSystem ps = Instantiate(BulletEffect) as ParticleSystem;
-        GameObject bullet = Instantiate(throwObject) as GameObject;
+        ParticleSystem ps = Instantiate(BulletEffect);
+        GameObject bullet = Instantiate(throwObject);
 
         ps.transform.position = PositionOfthrowObject.position;
         ps.transform.localRotation = PositionOfthrowObject.rotation;

@@ -18,7 +18,7 @@ public class CharacterInMenuChecker : MonoBehaviour
         {
             if (i < 2)
             {
-                var copy = Instantiate(Avater[i]) as GameObject;
+                var copy = Instantiate(Avater[i]);
                 copy.transform.position = posi.position;
                 copy.transform.localEulerAngles = posi.localEulerAngles = new Vector3(0, 90, 0);
                 copy.transform.localScale = PositionToSpown.transform.localScale;
@@ -28,7 +28,7 @@ public class CharacterInMenuChecker : MonoBehaviour
             }
             else
             {
-                var copy = Instantiate(Avater[i]) as GameObject;
+                var copy = Instantiate(Avater[i]);
                 copy.transform.position = PositionToSpown.position;
                 copy.transform.rotation = PositionToSpown.rotation;
                 copy.transform.localScale = PositionToSpown.transform.localScale;

@@ -112,8 +112,8 @@ public class CowBoy : Character_ParentScript
 
         yield return new WaitForSeconds(0.5f);
 
-        ParticleSystem ps = Instantiate(BulletEffect) as ParticleSystem;
-        GameObject bullet = Instantiate(throwObject) as GameObject;
+        ParticleSystem ps = Instantiate(BulletEffect);
+        GameObject bullet = Instantiate(throwObject);
 
         ps.transform.position = PositionOfthrowObject.position;
         bullet.transform.position = PositionOfthrowObject.position;

@@ -121,7 +121,7 @@ public class Lv1_Director : MonoBehaviour {
         for (int i = 0; i < Light_Point.Length; i++)
         {
 
-            GameObject l = Instantiate(Light_Stand) as GameObject;
+            GameObject l = Instantiate(Light_Stand);
             l.transform.position = Light_Point[i].transform.position;
             l.transform.rotation = Light_Point[i].transform.rotation;
             l.transform.localScale = Light_Point[i].transform.localScale;
@@ -135,7 +135,7 @@ public class Lv1_Director : MonoBehaviour {
         for (int i = 0; i < Bulb_Position.Length; i++)
         {
 
-            GameObject b = Instantiate(bulbObject, Bulb_Position[i].transform.position, transform.rotation) as GameObject;
+            GameObject b = Instantiate(bulbObject, Bulb_Position[i].transform.position, transform.rotation);
         }
         current_Bulb_Count = Bulb_Position.Length;
     }

@@ -158,7 +158,7 @@ public class Lv20_Director : MonoBehaviour {
     {
         for (int i = 0; i < Light_Point.Length; i++)
         {
-            GameObject light_Point = Instantiate(Light_Stand) as GameObject;
+            GameObject light_Point = Instantiate(Light_Stand);
             light_Point.transform.position = Light_Point[i].transform.position;
             light_Point.transform.rotation = Light_Point[i].transform.rotation;
             light_Point.transform.localScale = Light_Point[i].transform.localScale;

@@ -128,7 +128,7 @@ public class Ninja : Character_ParentScript
         
         yield return new WaitForSeconds(0.4f);
        
-        GameObject bullet = Instantiate(throwObject) as GameObject;
+        GameObject bullet = Instantiate(throwObject);
 
         bullet.transform.position = PositionOfthrowObject.position;
         bullet.transform.rotation = PositionOfthrowObject.rotation;
