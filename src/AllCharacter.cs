@@ -113,7 +113,6 @@ public class AllCharacter : MonoBehaviour
     {
         // A copy of the sprite becomes overrideSprite, which the Image draws instead of its own
         // sprite.
-        Sprite n = Instantiate(img);
-        image.overrideSprite = n;
+        image.overrideSprite = Instantiate(img);
     }
 }

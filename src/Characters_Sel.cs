@@ -261,8 +261,7 @@ public class Characters_Sel : MonoBehaviour
 
     Sprite SpawnSprite(int x)
     {
-        Sprite spawnedCapacity = Instantiate(capacity[x]);
-        return spawnedCapacity;
+        return Instantiate(capacity[x]);
     }
 
     public void FirstCharacterBt()

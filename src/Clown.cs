@@ -154,8 +154,7 @@ public class Clown : MonoBehaviour
             {
                 GameBulbText = GameObject.FindGameObjectWithTag("GamePointText").GetComponent<Text>();
                 BulbText = double.Parse(GameBulbText.text);
-                double add = BulbText + 5;
-                GameBulbText.text = add.ToString();
+                GameBulbText.text = (BulbText + 5).ToString();
                 music_Manager.instance.BulbSound();
                 yield return new WaitForSeconds(0.1f);
                 i++;
@@ -168,8 +167,7 @@ public class Clown : MonoBehaviour
             {
                 GameBulbText = GameObject.FindGameObjectWithTag("GamePointText").GetComponent<Text>();
                 BulbText = double.Parse(GameBulbText.text);
-                double add = BulbText + 1;
-                GameBulbText.text = add.ToString();
+                GameBulbText.text = (BulbText + 1).ToString();
                 music_Manager.instance.BulbSound();
                 StartCoroutine(ScaleBulb());
                 yield return new WaitForSeconds(0.2f);

@@ -174,8 +174,7 @@ public class Grout : MonoBehaviour
             {
                 GameBulbText = GameObject.FindGameObjectWithTag("GamePointText").GetComponent<Text>();
                 BulbText = double.Parse(GameBulbText.text);
-                double add = BulbText + 10;
-                GameBulbText.text = add.ToString();
+                GameBulbText.text = (BulbText + 10).ToString();
                 music_Manager.instance.BulbSound();
                 yield return new WaitForSeconds(0.1f);
                 print(i);
@@ -188,8 +187,7 @@ public class Grout : MonoBehaviour
             {
                 GameBulbText = GameObject.FindGameObjectWithTag("GamePointText").GetComponent<Text>();
                 BulbText = double.Parse(GameBulbText.text);
-                double add = BulbText + 2;
-                GameBulbText.text = add.ToString();
+                GameBulbText.text = (BulbText + 2).ToString();
                 music_Manager.instance.BulbSound();
                 StartCoroutine(ScaleBulb());
                 yield return new WaitForSeconds(0.1f);

@@ -474,7 +474,7 @@ public class LeveL_Manager : MonoBehaviour
         Level_Pass_Plane.SetActive(true);
         // int.Parse throws if GameBulbText does not hold a plain integer, which would end this
         // coroutine before the stars appear.
-        string bulb = GameBulbText.text; GamePoint = int.Parse(bulb); LastBulbText.text = GamePoint.ToString();
+        GamePoint = int.Parse(GameBulbText.text); LastBulbText.text = GamePoint.ToString();
         GameControlDown.SetActive(false);
         TimerImage.SetActive(false);
         GameControlUp.SetActive(false);

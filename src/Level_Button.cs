@@ -192,9 +192,7 @@ public class Level_Button : MonoBehaviour
             if (a <=  x)
             {
                 LevelText[a].enabled = true;
-                int x1 = 1;
-                x1 += a;
-                LevelText[a].text = x1.ToString();
+                LevelText[a].text = (a + 1).ToString();
                 LevelButton[a].interactable = true;
             }
         } 

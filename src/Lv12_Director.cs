@@ -139,7 +139,7 @@ public class Lv12_Director : MonoBehaviour {
         for (int i = 0; i < Bulb_Position.Length; i++)
         {
 
-            GameObject b = Instantiate(bulbObject, Bulb_Position[i].transform.position, transform.rotation);
+            Instantiate(bulbObject, Bulb_Position[i].transform.position, transform.rotation);
         }
         current_Bulb_Count = Bulb_Position.Length;
     }
@@ -150,7 +150,7 @@ public class Lv12_Director : MonoBehaviour {
         for (int i = 0; i < TNT_Position.Length; i++)
         {
 
-            GameObject T = Instantiate(TNTObject, TNT_Position[i].transform.position, transform.rotation);
+            Instantiate(TNTObject, TNT_Position[i].transform.position, transform.rotation);
 
         }
 
@@ -167,19 +167,15 @@ public class Lv12_Director : MonoBehaviour {
     }
     public double Check_How_Many_Bulb()
     {
-        double num_left;
-
         int Gp = PlayerPrefs.GetInt("GamePointText");
-        string text = bulbText.text;
-        GamePoint = int.Parse(text);
+        GamePoint = int.Parse(bulbText.text);
         print("GamePoint = " + GamePoint);
         Gp = Gp + GamePoint;
         PlayerPrefs.SetInt("GamePointText", Gp);
         print("num = " + Gp);
 
 
-        num_left = num_Bulb - GamePoint;
-        return num_left;
+        return num_Bulb - GamePoint;
         
     }
 }

@@ -196,13 +196,9 @@ public class Lv17_Director : MonoBehaviour
 
     public double Check_How_Many_Bulb()
     {
-        double totalGamePoint;
-
         int GamePointText = PlayerPrefs.GetInt("GamePointText");
 
-        string text = bulbText.text;
-
-        GamePoint = int.Parse(text);
+        GamePoint = int.Parse(bulbText.text);
 
         print("GamePoint = " + GamePoint);
 
@@ -212,8 +208,6 @@ public class Lv17_Director : MonoBehaviour
 
         print("num = " + GamePointText);
 
-        totalGamePoint = num_Bulb - GamePoint;
-
-        return totalGamePoint;
+        return num_Bulb - GamePoint;
     }
 }

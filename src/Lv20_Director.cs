@@ -217,13 +217,9 @@ public class Lv20_Director : MonoBehaviour {
 
     public double Check_How_Many_Bulb()
     {
-        double x = (num_Bulb) - (GamePoint);
-
         int num = PlayerPrefs.GetInt("GamePointText");
 
-        string text = bulbText.text;
-
-        GamePoint = int.Parse(text);
+        GamePoint = int.Parse(bulbText.text);
         print("GamePoint = " + GamePoint);
 
         num = num + GamePoint;
@@ -232,9 +228,7 @@ public class Lv20_Director : MonoBehaviour {
 
         print("num = " + num);
 
-        x = (num_Bulb) - (GamePoint);
-
-        return x;
+        return num_Bulb - GamePoint;
 
 
 

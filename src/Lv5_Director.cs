@@ -224,13 +224,9 @@ public class Lv5_Director : MonoBehaviour {
 
     public double Check_How_Many_Bulb()
     {
-        double x = (num_Bulb) - (GamePoint);
-
         int num = PlayerPrefs.GetInt("GamePointText");
 
-        string text = bulbText.text;
-
-        GamePoint = int.Parse(text);
+        GamePoint = int.Parse(bulbText.text);
         print("GamePoint = " + GamePoint);
 
         num = num + GamePoint;
@@ -239,9 +235,7 @@ public class Lv5_Director : MonoBehaviour {
 
         print("num = " + num);
 
-        x = (num_Bulb) - (GamePoint);
-
-        return x;
+        return num_Bulb - GamePoint;
         
     }
 

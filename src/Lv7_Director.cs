@@ -174,10 +174,8 @@ public class Lv7_Director : MonoBehaviour
     }
     public double Check_How_Many_Bulb()
     {
-        double bulb_Missing;
         int num = PlayerPrefs.GetInt("GamePointText");
-        string text = bulbText.text;
-        GamePoint = int.Parse(text);
+        GamePoint = int.Parse(bulbText.text);
 
         print("GamePoint = " + GamePoint);
 
@@ -185,8 +183,7 @@ public class Lv7_Director : MonoBehaviour
         PlayerPrefs.SetInt("GamePointText", num);
         print("num = " + num);
 
-        bulb_Missing = num_Bulb - GamePoint;
-        return bulb_Missing;
+        return num_Bulb - GamePoint;
 
     }
 }

@@ -169,8 +169,7 @@ public class Vegeboy : MonoBehaviour
             {
                 GameBulbText = GameObject.FindGameObjectWithTag("GamePointText").GetComponent<Text>();
                 BulbText = double.Parse(GameBulbText.text);
-                double add = BulbText + 15;
-                GameBulbText.text = add.ToString();
+                GameBulbText.text = (BulbText + 15).ToString();
                 music_Manager.instance.BulbSound();
                 yield return new WaitForSeconds(0.1f);
                 i++;
@@ -183,8 +182,7 @@ public class Vegeboy : MonoBehaviour
             {
                 GameBulbText = GameObject.FindGameObjectWithTag("GamePointText").GetComponent<Text>();
                 BulbText = double.Parse(GameBulbText.text);
-                double add = BulbText + 3;
-                GameBulbText.text = add.ToString();
+                GameBulbText.text = (BulbText + 3).ToString();
                 music_Manager.instance.BulbSound();
                 yield return new WaitForSeconds(0.1f);
                 i++;

@@ -162,8 +162,7 @@ public class Zombie : MonoBehaviour
             {
                 GameBulbText = GameObject.FindGameObjectWithTag("GamePointText").GetComponent<Text>();
                 BulbText = double.Parse(GameBulbText.text);
-                double add = BulbText + 20;
-                GameBulbText.text = add.ToString();
+                GameBulbText.text = (BulbText + 20).ToString();
 
                 music_Manager.instance.BulbSound();
                 yield return new WaitForSeconds(0.1f);
@@ -179,8 +178,7 @@ public class Zombie : MonoBehaviour
             {
                 GameBulbText = GameObject.FindGameObjectWithTag("GamePointText").GetComponent<Text>();
                 BulbText = double.Parse(GameBulbText.text);
-                double add = BulbText + 5;
-                GameBulbText.text = add.ToString();
+                GameBulbText.text = (BulbText + 5).ToString();
 
                 music_Manager.instance.BulbSound();
                StartCoroutine(ScaleBulb());

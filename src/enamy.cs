@@ -74,8 +74,7 @@ public class enamy : MonoBehaviour
         {
             GameBulbText = GameObject.FindGameObjectWithTag("GamePointText").GetComponent<Text>();
             BulbText = double.Parse(GameBulbText.text);
-            double add = BulbText + 1;
-            GameBulbText.text = add.ToString();
+            GameBulbText.text = (BulbText + 1).ToString();
             music_Manager.instance.BulbSound();
             yield return new WaitForSeconds(0.2f);
             print(i);

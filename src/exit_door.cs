@@ -102,7 +102,7 @@ public class exit_door : MonoBehaviour
             num = OnWhichLeveLWasLoaded();
             isCheckStar = false;
 
-            int _ = StarCount();
+            StarCount();
         }
 
         return Star;
