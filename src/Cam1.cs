@@ -20,7 +20,7 @@ public class Cam1 : MonoBehaviour
     /// frames, which is one second at 60 frames per second and well inside the 2.5 to 3 second
     /// waits.
     /// </summary>
-    float x = 0.1f;
+    float panStep = 0.1f;
     bool isDone, check, check1, check2;
     private Vector3 pos;
     public int change;
@@ -76,7 +76,7 @@ public class Cam1 : MonoBehaviour
     void Conclude() //conclusion function
     {
 
-        Main_Cam.transform.position = Vector3.MoveTowards(Main_Cam.transform.position, Cam_Pos.position, x);
+        Main_Cam.transform.position = Vector3.MoveTowards(Main_Cam.transform.position, Cam_Pos.position, panStep);
 
     }
     //Censoorship cordinates
@@ -84,21 +84,21 @@ public class Cam1 : MonoBehaviour
 
     {
 
-        Main_Cam.transform.position = Vector3.MoveTowards(Main_Cam.transform.position, new_Position_1.position, x);
+        Main_Cam.transform.position = Vector3.MoveTowards(Main_Cam.transform.position, new_Position_1.position, panStep);
 
     }
     void SecondMovement()
 
     {
 
-        Main_Cam.transform.position = Vector3.MoveTowards(Main_Cam.transform.position, new_Position_2.position, x);
+        Main_Cam.transform.position = Vector3.MoveTowards(Main_Cam.transform.position, new_Position_2.position, panStep);
 
     }
     void ThirdtMovement()
 
     {
 
-        Main_Cam.transform.position = Vector3.MoveTowards(Main_Cam.transform.position, new_Position_3.position, x);
+        Main_Cam.transform.position = Vector3.MoveTowards(Main_Cam.transform.position, new_Position_3.position, panStep);
 
     }
 

@@ -16,7 +16,7 @@ public class Character_ParentScript : MonoBehaviour
     internal float jumpForce;
     internal float speed;
     Animator ain;
-    private float mass;
+    private float jumpVelocity;
     internal Vector3 moveVector;
     float ph;
     internal string nameOfFloatOf_Animation;
@@ -33,7 +33,7 @@ public class Character_ParentScript : MonoBehaviour
     string raybarn = "raybarn(Clone)";
     string mustash = "mustash(Clone)";
 
-    internal bool ifTrue;
+    internal bool returningToCheckpoint;
     private GameObject feet_boxcollider;
 
     internal Transform Spawnpoint1;
@@ -56,8 +56,8 @@ public class Character_ParentScript : MonoBehaviour
         shootYesorNo();
         if (controler.isGrounded)
         {
-            mass = CrossPlatformInputManager.GetAxis("Jump") * jumpForce;
-            verticalVelocity = mass;
+            jumpVelocity = CrossPlatformInputManager.GetAxis("Jump") * jumpForce;
+            verticalVelocity = jumpVelocity;
             MoveVertical();
             ain.SetFloat(nameOfFloatOf_Animation, verticalVelocity);
         }
@@ -90,7 +90,7 @@ public class Character_ParentScript : MonoBehaviour
         }
 
 
-        if (ifTrue)
+        if (returningToCheckpoint)
         {
             _CheckPoint();
         }
@@ -169,7 +169,7 @@ public class Character_ParentScript : MonoBehaviour
     IEnumerator HitEnemy()
     {
         music_Manager.instance.EnemyDead();
-        int x = 1;
+        int damage = 1;
         feet_boxcollider.SetActive(false);
         hitDust = LeveL_Manager.Lv_mg.Dusthit;
         var nameee = gameObject.name;
@@ -178,7 +178,7 @@ public class Character_ParentScript : MonoBehaviour
         }
         else if (nameee == femaleSmilly || nameee == smile || nameee == raybarn)
         {
-            x = 2;
+            damage = 2;
         }
         else
         if (nameee == robot || nameee == Cowboy || nameee == mustash)
@@ -197,14 +197,14 @@ public class Character_ParentScript : MonoBehaviour
         hitDust.transform.position = transform.position;
         hitDust.Play();
         yield return new WaitForSeconds(1);
-        ifTrue = true;
+        returningToCheckpoint = true;
         hitDust.Stop();
         yield return new WaitForSeconds(2);
-        ifTrue = false;
+        returningToCheckpoint = false;
         controler.enabled = true;
         skin.enabled = true;
         feet_boxcollider.SetActive(true);
-        public_Health.p_health.Subtract_from_Health(x);
+        public_Health.p_health.Subtract_from_Health(damage);
     }
 
     IEnumerator PlayerDead()
@@ -279,7 +279,7 @@ public class Character_ParentScript : MonoBehaviour
         transform.position = Vector3.MoveTowards(transform.position, current_checkpoint.position, 90f * Time.deltaTime);
         if (transform.position == current_checkpoint.position)
         {
-            ifTrue = false;
+            returningToCheckpoint = false;
             checkpointreached.GetComponent<Check_point>().Emitter();
             music_Manager.instance.CheckPointEffect();
         }

@@ -136,12 +136,12 @@ public class LeveL_Manager : MonoBehaviour
     /// Becomes true once a double-bulb ad is requested and stays true, freezing the button state
     /// that HasDoubledBulb would otherwise refresh every frame.
     /// </summary>
-    bool hasNotBeenClicked;
+    bool doubleBulbAdRequested;
     bool buttonHasBeen_Pressed;
     /// <summary>
     /// Holds the saved video-watch counter between the read and the write in WatchVideoBtn.
     /// </summary>
-    int y;
+    int restartVideosWatched;
     public Transform partTransform;
     /// <summary>
     /// Handle of the running countdown, left null on untimed levels; DoCheckslow checks for null
@@ -579,7 +579,7 @@ public class LeveL_Manager : MonoBehaviour
     /// </summary>
     IEnumerator timer(int min)
     {
-        int z = 60;
+        int seconds = 60;
         GameMin.text = "0" + min + ":00";
         yield return new WaitForSeconds(.7f);
         GameMin.text = min.ToString();
@@ -589,25 +589,25 @@ public class LeveL_Manager : MonoBehaviour
         {
             for (int i = 0; i <= 60; i++)
             {
-                z--;
-                if (z > 9)
+                seconds--;
+                if (seconds > 9)
                 {
-                    GameMin.text = 0 + "" + min + ":" + z;
+                    GameMin.text = 0 + "" + min + ":" + seconds;
                 }
-                else if (z < 10)
+                else if (seconds < 10)
                 {
-                    GameMin.text = 0 + "" + min + ":" + 0 + z;
+                    GameMin.text = 0 + "" + min + ":" + 0 + seconds;
                 }
                 // At each minute boundary min drops by one and i is reset, so the loop runs
                 // another 60 ticks. When min goes below zero, i is not reset and the loop ends
                 // after this tick, leaving TimeOut in the label.
-                if (z < 1)
+                if (seconds < 1)
                 {
                     min--;
                     if (min >= 1)
                     {
                         i = 0;
-                        z = 60;
+                        seconds = 60;
                         GameMin.text = "0" + min + ":00";
                         yield return new WaitForSeconds(0.5f);
                     }
@@ -615,7 +615,7 @@ public class LeveL_Manager : MonoBehaviour
                     {
                         GameMin.text = "00:00";
                         i = 0;
-                        z = 60;
+                        seconds = 60;
                         yield return new WaitForSeconds(0.5f);
                     }
                     else if (min < 0)
@@ -665,17 +665,17 @@ public class LeveL_Manager : MonoBehaviour
 
         if (z == 1)
         {
-            int y = SceneManager.GetActiveScene().buildIndex;
-            y++;
+            int nextBuildIndex = SceneManager.GetActiveScene().buildIndex;
+            nextBuildIndex++;
             // Index 22 wraps back to 1, so from the scene at build index 21 the next-level button
             // loads index 1 instead of 22.
-            if (y == 22)
+            if (nextBuildIndex == 22)
             {
                 exit_door.ExitDoor.Loading_(1);
             }
             else
             {
-                exit_door.ExitDoor.Loading_(y);
+                exit_door.ExitDoor.Loading_(nextBuildIndex);
             }
         }
         else if (z == 2)
@@ -847,13 +847,13 @@ public class LeveL_Manager : MonoBehaviour
     public void WatchVideoBtn()
     {
         music_Manager.instance.BtnPress_Music();
-        y = PlayerPrefs.GetInt("timers");
-        if (y <= 2)
+        restartVideosWatched = PlayerPrefs.GetInt("timers");
+        if (restartVideosWatched <= 2)
         {
-            y = y + 1;
-            PlayerPrefs.SetInt("timers", y);
+            restartVideosWatched = restartVideosWatched + 1;
+            PlayerPrefs.SetInt("timers", restartVideosWatched);
         }
-        else if (y >= 3)
+        else if (restartVideosWatched >= 3)
         {
             watchVideoBtn.GetComponent<Button>().interactable = false;
         }
@@ -889,7 +889,7 @@ public class LeveL_Manager : MonoBehaviour
     }
 
     /// <summary>
-    /// Requests the level placement video. hasNotBeenClicked is set only when a network route
+    /// Requests the level placement video. doubleBulbAdRequested is set only when a network route
     /// exists, so a failed attempt leaves HasDoubledBulb still refreshing the button.
     /// </summary>
     public void Double_Bulb_ShowAd()
@@ -898,7 +898,7 @@ public class LeveL_Manager : MonoBehaviour
         if (checkNetworkAvailability() == true)
         {
             MyAdsScript.Instance.UserOptToWatchAd("level");
-            hasNotBeenClicked = true;
+            doubleBulbAdRequested = true;
         }
     }
 
@@ -908,7 +908,7 @@ public class LeveL_Manager : MonoBehaviour
     /// </summary>
     void HasDoubledBulb()
     {
-        if (hasNotBeenClicked == false)
+        if (doubleBulbAdRequested == false)
         {
             DoubleBulbBtn.GetComponent<Button>().interactable = MyAdsScript.Instance.videoIsReady;
         }
@@ -921,8 +921,8 @@ public class LeveL_Manager : MonoBehaviour
     /// </summary>
     public void RewardPlayer()
     {
-        int a = PlayerPrefs.GetInt("GamePointText");
-        PlayerPrefs.SetInt("GamePointText", GamePoint + a);
+        int savedBulbs = PlayerPrefs.GetInt("GamePointText");
+        PlayerPrefs.SetInt("GamePointText", GamePoint + savedBulbs);
         GamePoint = GamePoint * 2;
         LastBulbText.text = GamePoint.ToString();
         DoubleBulbBtn.GetComponent<Button>().interactable = false;

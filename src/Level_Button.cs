@@ -31,7 +31,7 @@ public class Level_Button : MonoBehaviour
     public Transform playBtn;
     Vector3 playbtn_Vector = Vector3.zero;
     /// <summary>
-    /// Written by SlowDownTime and read by Update every frame.
+    /// Written by PulsePlayButton and read by Update every frame.
     /// </summary>
     bool increase = true;
     /// <summary>
@@ -54,7 +54,7 @@ public class Level_Button : MonoBehaviour
         // Runs after Awake, so it can redraw over the buttons drawn from saveLevel.
         CheckForLevelPassed();
         playbtn_Vector = playBtn.localScale;
-        StartCoroutine(SlowDownTime());
+        StartCoroutine(PulsePlayButton());
     }
 
     // Update is called once per frame
@@ -71,7 +71,7 @@ public class Level_Button : MonoBehaviour
     }
 
 
-    IEnumerator SlowDownTime() {
+    IEnumerator PulsePlayButton() {
         // i never passes 2: it goes 0, then 1, then each pass resets it to 0 and bumps it back to
         // 1, so the pulse repeats for the life of the object, growing for 0.5 s and shrinking for
         // 2 s.

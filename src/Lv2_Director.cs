@@ -157,11 +157,11 @@ public class Lv2_Director : MonoBehaviour {
     {
         for (int i = 0; i < Light_Point.Length; i++)
         {
-            GameObject light_Point = Instantiate(Light_Stand);
-            light_Point.transform.position = Light_Point[i].transform.position;
-            light_Point.transform.rotation = Light_Point[i].transform.rotation;
-            light_Point.transform.localScale = Light_Point[i].transform.localScale;
-            light_Point.GetComponentInChildren<ParticleSystem>().Play();
+            GameObject light_Stand = Instantiate(Light_Stand);
+            light_Stand.transform.position = Light_Point[i].transform.position;
+            light_Stand.transform.rotation = Light_Point[i].transform.rotation;
+            light_Stand.transform.localScale = Light_Point[i].transform.localScale;
+            light_Stand.GetComponentInChildren<ParticleSystem>().Play();
 
         }
     }
@@ -203,16 +203,16 @@ public class Lv2_Director : MonoBehaviour {
 
     public double Check_How_Many_Bulb()
     {
-        int num = PlayerPrefs.GetInt("GamePointText");
+        int savedGamePoint = PlayerPrefs.GetInt("GamePointText");
 
         GamePoint = int.Parse(bulbText.text);
         print("GamePoint = " + GamePoint);
 
-        num = num + GamePoint;
+        savedGamePoint = savedGamePoint + GamePoint;
 
-        PlayerPrefs.SetInt("GamePointText", num);
+        PlayerPrefs.SetInt("GamePointText", savedGamePoint);
 
-        print("num = " + num);
+        print("num = " + savedGamePoint);
 
         return num_Bulb - GamePoint;
         

@@ -174,14 +174,14 @@ public class Lv9_Director : MonoBehaviour
     }
     public double Check_How_Many_Bulb()
     {
-        int num = PlayerPrefs.GetInt("GamePointText");
+        int savedGamePoint = PlayerPrefs.GetInt("GamePointText");
         GamePoint = int.Parse(bulbText.text);
 
         print("GamePoint = " + GamePoint);
 
-        num += GamePoint;
-        PlayerPrefs.SetInt("GamePointText", num);
-        print("num = " + num);
+        savedGamePoint += GamePoint;
+        PlayerPrefs.SetInt("GamePointText", savedGamePoint);
+        print("num = " + savedGamePoint);
 
         return num_Bulb - GamePoint;
 

@@ -26,7 +26,7 @@ public class Menu_Manager : MonoBehaviour
 
 
     public bool PlayMusic;
-    private int isToFakeLoad;
+    private int dontShowFakeLoading;
     public static Menu_Manager m_Mangaer { get; set; }
     internal int isAvater_Active;
 
@@ -67,8 +67,8 @@ public class Menu_Manager : MonoBehaviour
         ps[0].Pause();
         ps[1].Pause();
 
-        isToFakeLoad = PlayerPrefs.GetInt("DontShowFakeLoading");
-        if (isToFakeLoad != 1) { StartCoroutine(Fake_Loading()); }
+        dontShowFakeLoading = PlayerPrefs.GetInt("DontShowFakeLoading");
+        if (dontShowFakeLoading != 1) { StartCoroutine(Fake_Loading()); }
         else { StartCoroutine(FromLevel()); Loading_Text.enabled = false; ps[0].Play(); ps[1].Play(); BannerADs.Instance.OnCreateBannerView(); PlayerPrefs.SetInt("DontShowFakeLoading", 2); }
 
 

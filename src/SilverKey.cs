@@ -28,12 +28,12 @@ public class SilverKey : Item
         {
             music_Manager.instance.Key_Collected();
             {
-                int num = LeveL_Manager.Lv_mg.numKey;
+                int collectedKeyNum = LeveL_Manager.Lv_mg.numKey;
 
                 StartCoroutine(ScaleBulb());
 
                 LeveL_Manager.Lv_mg.numKey += 1;
-                LeveL_Manager.Lv_mg.KeyCountText.text = num.ToString();
+                LeveL_Manager.Lv_mg.KeyCountText.text = collectedKeyNum.ToString();
 
             }
 

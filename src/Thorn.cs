@@ -27,12 +27,12 @@ public class Thorn : MonoBehaviour
                 print("Health is zore");
             }
             boxCol.enabled = false;
-            StartCoroutine(ifTrue());
+            StartCoroutine(ReenableCollider());
 
         }
 
     }
-    IEnumerator ifTrue()
+    IEnumerator ReenableCollider()
     {
         yield return new WaitForSeconds(2);
         boxCol.enabled = true;

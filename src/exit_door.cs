@@ -34,7 +34,7 @@ public class exit_door : MonoBehaviour
     int Starlv19;
     int Starlv20;
 
-    double num;
+    double bulbsLeft;
     int bulbLevel1;
     int bulbLevel2;
     int bulbLevel3;
@@ -99,7 +99,7 @@ public class exit_door : MonoBehaviour
         CheckForLevel();
         if (isCheckStar == true)
         {
-            num = OnWhichLeveLWasLoaded();
+            bulbsLeft = OnWhichLeveLWasLoaded();
             isCheckStar = false;
 
             StarCount();
@@ -109,46 +109,46 @@ public class exit_door : MonoBehaviour
     }
     double OnWhichLeveLWasLoaded()
     {
-        double _ = 0;
+        double left = 0;
         if (SceneManager.GetActiveScene().name == "Level_1")
         {
-            _ = Lv1_Director.Instance.Check_How_Many_Bulb();
+            left = Lv1_Director.Instance.Check_How_Many_Bulb();
         }
         else if (SceneManager.GetActiveScene().name == "Level_2")
         {
-            _ = Lv2_Director.Instance.Check_How_Many_Bulb();
+            left = Lv2_Director.Instance.Check_How_Many_Bulb();
         }
         else if (SceneManager.GetActiveScene().name == "Level_3")
         {
-            _ = Lv3_Director.Instance.Check_How_Many_Bulb();
+            left = Lv3_Director.Instance.Check_How_Many_Bulb();
         }
         else if (SceneManager.GetActiveScene().name == "Level_4")
         {
-            _ = Lv4_Director.Instance.Check_How_Many_Bulb();
+            left = Lv4_Director.Instance.Check_How_Many_Bulb();
         }
         else if (SceneManager.GetActiveScene().name == "Level_5")
         {
-            _ = Lv5_Director.Instance.Check_How_Many_Bulb();
+            left = Lv5_Director.Instance.Check_How_Many_Bulb();
         }
         else if (SceneManager.GetActiveScene().name == "Level_6")
         {
-            _ = Lv6_Director.Instance.Check_How_Many_Bulb();
+            left = Lv6_Director.Instance.Check_How_Many_Bulb();
         }
         else if (SceneManager.GetActiveScene().name == "Level_7")
         {
-            _ = Lv7_Director.Instance.Check_How_Many_Bulb();
+            left = Lv7_Director.Instance.Check_How_Many_Bulb();
         }
         else if (SceneManager.GetActiveScene().name == "Level_8")
         {
-            _ = Lv8_Director.Instance.Check_How_Many_Bulb();
+            left = Lv8_Director.Instance.Check_How_Many_Bulb();
         }
         else if (SceneManager.GetActiveScene().name == "Level_9")
         {
-            _ = Lv9_Director.Instance.Check_How_Many_Bulb();
+            left = Lv9_Director.Instance.Check_How_Many_Bulb();
         }
         else if (SceneManager.GetActiveScene().name == "Level_10")
         {
-            _ = Lv10_Director.Instance.Check_How_Many_Bulb();
+            left = Lv10_Director.Instance.Check_How_Many_Bulb();
         }
 
         // level 11 - 20
@@ -156,61 +156,61 @@ public class exit_door : MonoBehaviour
         // 11
         else if (SceneManager.GetActiveScene().name == "Level_11")
         {
-            _ = Lv11_Director.Instance.Check_How_Many_Bulb();
+            left = Lv11_Director.Instance.Check_How_Many_Bulb();
         }
         else if (SceneManager.GetActiveScene().name == "Level_12")
         {
-            _ = Lv12_Director.Instance.Check_How_Many_Bulb();
+            left = Lv12_Director.Instance.Check_How_Many_Bulb();
         }
         else if (SceneManager.GetActiveScene().name == "Level_13")
         {
-            _ = Lv13_Director.Instance.Check_How_Many_Bulb();
+            left = Lv13_Director.Instance.Check_How_Many_Bulb();
         }
         else if (SceneManager.GetActiveScene().name == "Level_14")
         {
-            _ = Lv14_Director.Instance.Check_How_Many_Bulb();
+            left = Lv14_Director.Instance.Check_How_Many_Bulb();
         }
         else if (SceneManager.GetActiveScene().name == "Level_15")
         {
-            _ = Lv15_Director.Instance.Check_How_Many_Bulb();
+            left = Lv15_Director.Instance.Check_How_Many_Bulb();
         }
         else if (SceneManager.GetActiveScene().name == "Level_16")
         {
-            _ = Lv16_Director.Instance.Check_How_Many_Bulb();
+            left = Lv16_Director.Instance.Check_How_Many_Bulb();
         }
         else if (SceneManager.GetActiveScene().name == "Level_17")
         {
-            _ = Lv17_Director.Instance.Check_How_Many_Bulb();
+            left = Lv17_Director.Instance.Check_How_Many_Bulb();
         }
         else if (SceneManager.GetActiveScene().name == "Level_18")
         {
-            _ = Lv18_Director.Instance.Check_How_Many_Bulb();
+            left = Lv18_Director.Instance.Check_How_Many_Bulb();
         }
         else if (SceneManager.GetActiveScene().name == "Level_19")
         {
-            _ = Lv19_Director.Instance.Check_How_Many_Bulb();
+            left = Lv19_Director.Instance.Check_How_Many_Bulb();
         }
         else if (SceneManager.GetActiveScene().name == "Level_20")
         {
-            _ = Lv20_Director.Instance.Check_How_Many_Bulb();
+            left = Lv20_Director.Instance.Check_How_Many_Bulb();
         }
-        return _;
+        return left;
     }
     int StarCount()
     {
-        if (num <= bulbLevel1)
+        if (bulbsLeft <= bulbLevel1)
         {
             Star = 3;
         }
-        else if (num <= bulbLevel2)
+        else if (bulbsLeft <= bulbLevel2)
         {
             Star = 2;
         }
-        else if (num <= bulbLevel3)
+        else if (bulbsLeft <= bulbLevel3)
         {
             Star = 1;
         }
-        else if (num > bulbLevel3)
+        else if (bulbsLeft > bulbLevel3)
         {
             Star = 0;
         }
