@@ -193,7 +193,6 @@ public class Lv2_Director : MonoBehaviour {
 
 
 
-        number_of_Bulb = number_of_Bulb;
 
         num_Bulb  = number_of_Bulb + howManyEnemy;
 

@@ -217,7 +217,6 @@ public class Lv3_Director : MonoBehaviour {
 
 
 
-        number_of_Bulb = number_of_Bulb;
 
         num_Bulb  = number_of_Bulb + howManyEnemy;
 

@@ -216,7 +216,6 @@ public class Lv4_Director : MonoBehaviour {
 
 
 
-        number_of_Bulb = number_of_Bulb;
 
         num_Bulb  = number_of_Bulb + howManyEnemy;
 
