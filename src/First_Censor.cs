@@ -1,5 +1,6 @@
 /*
- * Removes the first hint: BtnFunction1 starts Cam1_RollingOut by name, which hides and destroys
+ * Shows the first hint when an object tagged "PlayerR" enters: Cam1 turns on and instruction_1
+ * appears 3 s later. BtnFunction1 starts Cam1_RollingOut by name, which hides and destroys
  * instruction_1 and then this object.
  */
 using System.Collections;

@@ -2,10 +2,10 @@
  * Drives a level-select screen: on wake it unlocks level buttons up to the saved level, then on
  * start merges in the passed-level value from PlayerPrefs, redraws the buttons and saves the
  * result. A coroutine toggles a flag that Update reads each frame to pulse the play button's
- * scale. Loading_ stores the chosen level and moves to the character panel, and Proceed must come
- * after it, since it loads the scene whose build index is that stored level. Load_Game and
- * ChangeImage run side by side to show a loading overlay with a random picture before the scene
- * activates.
+ * scale. Loading_ stores the build index of the chosen level (its number plus one) and moves to
+ * the character panel, and Proceed must come after it, since it loads the scene at that index.
+ * Load_Game and ChangeImage run side by side to show a loading overlay with a random picture
+ * before the scene activates.
  */
 using System.Collections;
 using System.Collections.Generic;

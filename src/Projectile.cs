@@ -1,6 +1,6 @@
 /*
  * Moves a projectile forward and lets it act on what it hits. It travels along its local x axis
- * and is destroyed one second after Start, whatever it hits.
+ * and is destroyed one second after Start at the latest, whatever it hits.
  */
 using System.Collections;
 using System.Collections.Generic;
